@@ -107,7 +107,9 @@ public class ComportamentoCameraPrincipal : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-
+		if(Input.GetKeyDown("z"))
+			AtivaZoom();
+		AtualizaZoom();
 	}
 	
 	// Late update is called once per frame after Update().

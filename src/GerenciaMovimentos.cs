@@ -18,7 +18,7 @@ public class GerenciaMovimentos : MonoBehaviour {
 	public int indiceLinha, indiceColuna;
 	public int indice;
 	
-	public GameObject[] pecas = new GameObject[9];
+	public GameObject[] pecas = new GameObject[10];
 	
 	Vector3[] posicoesRelativas = {new Vector3 (-2.0f, 0.0f, 0.0f), new Vector3 (0.0f, 0.0f, 0.0f), new Vector3 (2.0f, 0.0f, 0.0f),
 								 new Vector3 (-2.0f, 0.0f, -2f), new Vector3 (0.0f, 0.0f, -2f), new Vector3 (2.0f, 0.0f, -2f),
