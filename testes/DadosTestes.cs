@@ -14,6 +14,8 @@ public class DadosTestes : Teste {
 		novo.put(Maracatux.NUM_PEIXES, 7);
 		novo.put(Maracatux.CHECK_POINT_ID, 1);
 		maracatux.insert(novo);
+		// The start runs the schema again on the existing database: saved rows stay.
+		Exemplo.Prepara();
 		Assert.Equal(7, maracatux.findById(2).get(Maracatux.NUM_PEIXES));
 
 		ContentValues mudanca = new ContentValues();
