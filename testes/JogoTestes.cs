@@ -95,7 +95,7 @@ public class JogoTestes : Teste {
 		Frames(30, "right");
 		Assert.Null(Objeto("peixe_2"));
 		Assert.Equal("02", Objeto("score_sombra").GetComponent<TextMesh>().text);
-		Assert.Equal(2, saida.ToString().Split('\n').Count(l => l.StartsWith("sound peixe")));
+		Assert.Equal(2, Linhas("sound peixe"));
 	}
 
 	[Fact]
@@ -127,9 +127,9 @@ public class JogoTestes : Teste {
 
 		// Leaving the area stops the cannons.
 		Frames(40, "left");
-		int tiros = saida.ToString().Split('\n').Count(l => l == "sound tiro");
+		int tiros = Linhas("sound tiro");
 		Frames(150);
-		Assert.Equal(tiros, saida.ToString().Split('\n').Count(l => l == "sound tiro"));
+		Assert.Equal(tiros, Linhas("sound tiro"));
 		Assert.Null(Objeto("bala(Clone)"));
 		Assert.Equal(3, comportamentoHUD.numVidas);
 

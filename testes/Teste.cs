@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +31,11 @@ public abstract class Teste {
 
 	protected static void Frames(int n, params string[] teclas) {
 		Exemplo.Frames(n, teclas);
+	}
+
+	// How many lines of the game's output begin with this text.
+	protected int Linhas(string inicio) {
+		return saida.ToString().Split('\n').Count(l => l.StartsWith(inicio));
 	}
 
 	protected static string Tocando(string nome) {
