@@ -30,8 +30,8 @@ public class ComportamentoCameraPrincipal : MonoBehaviour
 		//Calcula a distancía entre a camera e o objeto que ela rastreia
 		distancia = objeto.transform.position.z - transform.position.z;
 		
-		// The camera's starting height becomes the height offset above the target.
-		altura = transform.position.y;		
+		// The camera's starting height above the target becomes the height offset.
+		altura = transform.position.y - objeto.transform.position.y;		
 		
 		//Armazena a camera
 		c = Camera.mainCamera;

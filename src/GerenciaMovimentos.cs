@@ -62,6 +62,7 @@ public class GerenciaMovimentos : MonoBehaviour {
 			
 			Maracatux maracatux = new Maracatux();
 			ContentValues values = maracatux.findById(int.Parse(Maracatux.DEFAULT_ID));
+			maracatux.close();
 			
             AutoFade.LoadLevel("praia", 1f, 1f, Color.white);
 		} else {

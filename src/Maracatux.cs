@@ -41,10 +41,11 @@ public class Maracatux : Model
 	/// </summary>
 	public ContentValues findById(int id)
 	{
+		SqliteDataReader data = null;
 		try
 		{
 			string sql = "SELECT id, num_vidas, num_peixes, check_point_id FROM maracatux WHERE id = {0}";
-			SqliteDataReader data = select(sql, new string[] {id.ToString()});
+			data = select(sql, new string[] {id.ToString()});
 			ContentValues values = new ContentValues();
 			if (data.Read())
 			{                
@@ -54,13 +55,16 @@ public class Maracatux : Model
                 values.put(Maracatux.CHECK_POINT_ID, data.GetInt32(3));
 
 			}
-			
-			data.Close();
 			return values;
 		}
 		catch (Exception e)
 		{
 			throw e;
+		}
+		finally
+		{
+			if (data != null)
+				data.Close();
 		}
 	}
 	
@@ -69,12 +73,13 @@ public class Maracatux : Model
 	/// </summary>
 	public List<ContentValues> findAll(string where = null, string[] bindArgs = null)
 	{
+		SqliteDataReader data = null;
 		try
 		{
 			string sql = "SELECT id, num_vidas, num_peixes, check_point_id FROM maracatux " + 
                 (where != null ? where : string.Empty);
 			
-			SqliteDataReader data = select(sql, bindArgs);
+			data = select(sql, bindArgs);
 			List<ContentValues> list = new List<ContentValues>();
 			while (data.Read())
 			{
@@ -85,13 +90,16 @@ public class Maracatux : Model
                 values.put(Maracatux.CHECK_POINT_ID, data.GetInt32(3));
 				list.Add(values);
 			}
-			
-			data.Close();
 			return list;
 		}
 		catch (Exception e)
 		{
 			throw e;
+		}
+		finally
+		{
+			if (data != null)
+				data.Close();
 		}
 	}
 }

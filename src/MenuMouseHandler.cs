@@ -9,6 +9,7 @@ public class MenuMouseHandler : MonoBehaviour {
 		if(name == "button_new_game"){
 			Maracatux db = new Maracatux();
 			ContentValues content = db.findById(1);
+			db.close();
 			Debug.Log(content.getAsString("num_vidas"));
 			AutoFade.LoadLevel ("praia", 1f, 1f, Color.black);
 		}
@@ -31,7 +32,7 @@ public class MenuMouseHandler : MonoBehaviour {
 	/// </summary>
 	void OnMouseOver(){
 		
-		iTween.ColorUpdate(gameObject,new Color(153,204,0),0.2f);
+		iTween.ColorUpdate(gameObject,new Color(153/255f,204/255f,0),0.2f);
 	}
 	
 	void OnMouseExit(){

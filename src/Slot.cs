@@ -36,6 +36,7 @@ public class Slot : Model
 	
 	public List<ContentValues> findAll(string where = null, string[] bindArgs = null)
 	{
+		SqliteDataReader data = null;
 		try
 		{
 			// INNER JOINs drop any slot that has no matching player, checkpoint or level row.
@@ -45,7 +46,7 @@ public class Slot : Model
 				"INNER JOIN fase f ON cp.fase_id = f.id " + 
 				(where != null ? where : string.Empty);
 			
-			SqliteDataReader data = select(sql,bindArgs);
+			data = select(sql,bindArgs);
 			List<ContentValues> list = new List<ContentValues>();
 			while (data.Read())
 			{
@@ -55,13 +56,16 @@ public class Slot : Model
 				values.put(Fase.NOME, data.GetString(2));
 				list.Add(values);
 			}
-			
-			data.Close();
 			return list;
 		}
 		catch (Exception e)
 		{
 			throw e;
+		}
+		finally
+		{
+			if (data != null)
+				data.Close();
 		}
 	}
 }

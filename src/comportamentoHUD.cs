@@ -27,8 +27,10 @@ public class comportamentoHUD : MonoBehaviour {
 	void Start () {
 
 		// {0:00} pads to two digits, so 3 shows as "03".
-		TMcontinue.text = string.Format("{0:00}", numMaxContinue);
-		TMcontinueShadow.text = string.Format("{0:00}", numMaxContinue);
+		TMcontinue.text = string.Format("{0:00}", numContinue);
+		TMcontinueShadow.text = string.Format("{0:00}", numContinue);
+		for(int i = numVidas; i < numMaxVidas; i++)
+			cafe[i].renderer.enabled = false;
 		
 		iTween.MoveTo(pena.gameObject, iTween.Hash("position", penaPoint.transform.position, "time", 16f));
 	}

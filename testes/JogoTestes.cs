@@ -28,7 +28,8 @@ public class JogoTestes : Teste {
 
 		Exemplo.Executa("point button_quit");
 		Frames(20);
-		Assert.True(Objeto("button_quit").renderer.material.color.r > 100);
+		Color verde = Objeto("button_quit").renderer.material.color;
+		Assert.True(verde.g > verde.r && verde.r > verde.b && verde.g <= 1);
 		Exemplo.Executa("away");
 		Frames(10);
 		Assert.Equal(Color.white, Objeto("button_quit").renderer.material.color);
@@ -114,6 +115,14 @@ public class JogoTestes : Teste {
 		Assert.True(Objeto("cafe_1").renderer.enabled && Objeto("cafe_2").renderer.enabled && Objeto("cafe_3").renderer.enabled);
 		Frames(100);
 		Assert.Equal(Vector3.zero, Heroi.position);
+
+		// The beach loaded again shows the continues and lives that are left.
+		Frames(40, "down");
+		Engine.Load("praia");
+		Frames(1);
+		Assert.Equal("02", Objeto("continue").GetComponent<TextMesh>().text);
+		Assert.False(Objeto("cafe_3").renderer.enabled);
+		Assert.True(Objeto("cafe_2").renderer.enabled);
 	}
 
 	[Fact]
