@@ -11,7 +11,7 @@ public class ComportamentoKrypo : MonoBehaviour {
 	/// </summary>
 	public bool morto;
 	//variavel que indica se o maracatux esta na direita dos Krypo
-	public bool bool2;
+	public bool maracatuxNaDireita;
 	
 	
 	void Awake() {
@@ -29,7 +29,7 @@ public class ComportamentoKrypo : MonoBehaviour {
 	
 	void Update () {
 		if(!morto){
-			if(bool2){
+			if(maracatuxNaDireita){
 				animation.CrossFade("attack",0.3f, PlayMode.StopAll);
 			}else{
 				animation.CrossFade("walk_side", 0.3f, PlayMode.StopAll);

@@ -17,13 +17,13 @@ public class DetectaPresenca : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		// Any collider counts here, not only the player.
-		go.transform.GetComponent<ComportamentoKrypo>().bool2 = true;
+		go.transform.GetComponent<ComportamentoKrypo>().maracatuxNaDireita = true;
 	}
 
 
 	void OnTriggerExit(Collider other)
 	{
-		go.transform.GetComponent<ComportamentoKrypo>().bool2 = false;
+		go.transform.GetComponent<ComportamentoKrypo>().maracatuxNaDireita = false;
 		
 	}
 }
