@@ -24,9 +24,9 @@ public class ComportamentoPortal : MonoBehaviour {
 			values.put("num_peixes", 50);
 			values.put("check_point_id", 1);
 			
-			Maracatux marcatux = new Maracatux();
+			Maracatux maracatux = new Maracatux();
 			// id "1" eh pra atualizar o jogador que comeca o jogo eh o unico que ta no banco
-			marcatux.update (values, "id = {0}", new string[] {"1"});
+			maracatux.update (values, "id = {0}", new string[] {"1"});
 
 			AutoFade.LoadLevel("quebra_cabeca", 1.0F, 1.0F, Color.white);
 		}
