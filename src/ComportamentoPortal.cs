@@ -26,7 +26,7 @@ public class ComportamentoPortal : MonoBehaviour {
 			
 			Maracatux maracatux = new Maracatux();
 			// id "1" eh pra atualizar o jogador que comeca o jogo eh o unico que ta no banco
-			maracatux.update (values, "id = {0}", new string[] {"1"});
+			maracatux.update (values, "id = {0}", new string[] {Maracatux.DEFAULT_ID});
 
 			AutoFade.LoadLevel("quebra_cabeca", 1.0F, 1.0F, Color.white);
 		}

@@ -8,7 +8,7 @@ public class MenuMouseHandler : MonoBehaviour {
 	void OnMouseDown(){
 		if(name == "button_new_game"){
 			Maracatux db = new Maracatux();
-			ContentValues content = db.findById(1);
+			ContentValues content = db.findById(int.Parse(Maracatux.DEFAULT_ID));
 			db.close();
 			Debug.Log(content.getAsString("num_vidas"));
 			AutoFade.LoadLevel ("praia", 1f, 1f, Color.black);

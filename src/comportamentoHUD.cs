@@ -12,8 +12,8 @@ public class comportamentoHUD : MonoBehaviour {
 	/// <summary>
 	/// Static, so these values persist across scene loads.
 	/// </summary>
-	public static int numVidas = 3;
-	public static int numContinue = 3;
+	public static int numVidas = numMaxVidas;
+	public static int numContinue = numMaxContinue;
 
 	public GameObject peixe;
 	public GameObject[] cafe;
@@ -73,12 +73,12 @@ public class comportamentoHUD : MonoBehaviour {
 	
 	public void decrementaContinue(){
 		numContinue--;
-		numVidas = 3;
+		numVidas = numMaxVidas;
 		
 		TMcontinue.text = string.Format("{0:00}", numContinue);
 		TMcontinueShadow.text = string.Format("{0:00}", numContinue);
 		
-		for(int i=0; i < 3; i++ )
+		for(int i=0; i < numMaxVidas; i++ )
 			cafe[i].renderer.enabled = true;
 		
 	}
