@@ -20,7 +20,7 @@ public class ComportamentoCameraPrincipal : MonoBehaviour
 	public float velocidadeZoom;
 
 	private enum EstadoZoom {In, Out};
-	private int estadoZoom;
+	private EstadoZoom estadoZoom;
 	// Use this for initialization
 	void Start()
 	{
@@ -40,7 +40,7 @@ public class ComportamentoCameraPrincipal : MonoBehaviour
 		c.fieldOfView = zoomInMax;
 		// Starts in Out, so the first AtivaZoom switches to In, and AtualizaZoom then animates
 		// toward zoomOutMax.
-		estadoZoom = (int)EstadoZoom.Out;
+		estadoZoom = EstadoZoom.Out;
 		
 	}
 
@@ -51,10 +51,10 @@ public class ComportamentoCameraPrincipal : MonoBehaviour
 		tempoPartida = Time.time;
 		emZoom = true;
 		//Na iteração do estado do zoom, inverte o zoom
-		if(estadoZoom == (int)EstadoZoom.Out)
-			estadoZoom = (int)EstadoZoom.In;
+		if(estadoZoom == EstadoZoom.Out)
+			estadoZoom = EstadoZoom.In;
 		else
-			estadoZoom = (int)EstadoZoom.Out;
+			estadoZoom = EstadoZoom.Out;
 	}
 
 	private void AtualizaZoom()
@@ -65,7 +65,7 @@ public class ComportamentoCameraPrincipal : MonoBehaviour
 		if(emZoom)
 		{		
 			//Caso esteja em modo de zoomIn, chama a função de zoomOut
-			if(estadoZoom == (int)EstadoZoom.In)
+			if(estadoZoom == EstadoZoom.In)
 			{
 				// The state holds the last toggle, and the animation runs toward the opposite end
 				// of the range.
