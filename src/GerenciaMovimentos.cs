@@ -57,11 +57,10 @@ public class GerenciaMovimentos : MonoBehaviour {
             gameOver = true;
             print ("conseguiu");
 			
-			GameObject tempObj = GameObject.Find("tempo");
-			tempObj.SendMessage("paraTempo");
+			GameObject.Find("tempo").SendMessage("paraTempo");
 			
 			Maracatux maracatux = new Maracatux();
-			ContentValues values = maracatux.findById(int.Parse(Maracatux.DEFAULT_ID));
+			maracatux.findById(int.Parse(Maracatux.DEFAULT_ID));
 			maracatux.close();
 			
             AutoFade.LoadLevel("praia", 1f, 1f, Color.white);
@@ -223,7 +222,7 @@ public class GerenciaMovimentos : MonoBehaviour {
 		vPos = new int[]{1, 2, 3, 4, 5, 6, 8, 9, 0};
 		int primeiroIndice = 0;
 		int ultimoIndice = vPos.Length-2;
-		for(int iteracao = (49); iteracao >= 0; iteracao--){
+		for(int iteracao = 49; iteracao >= 0; iteracao--){
 			int indice1 = Random.Range(primeiroIndice, ultimoIndice);
 			int indice2 = Random.Range(primeiroIndice, ultimoIndice);
 			
