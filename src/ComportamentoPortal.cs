@@ -27,6 +27,7 @@ public class ComportamentoPortal : MonoBehaviour {
 			Maracatux maracatux = new Maracatux();
 			// id "1" eh pra atualizar o jogador que comeca o jogo eh o unico que ta no banco
 			maracatux.update (values, "id = {0}", new string[] {Maracatux.DEFAULT_ID});
+			maracatux.close();
 
 			AutoFade.LoadLevel("quebra_cabeca", 1.0F, 1.0F, Color.white);
 		}
